@@ -1,3 +1,6 @@
+[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("ChinookModel", "FK__Invoice__Custome__2D27B809", "Customer", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(NoPoco.Customer), "Invoice", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(NoPoco.Invoice), true)]
+
 namespace NoPoco
 {
     #region Contexts
