@@ -24,15 +24,16 @@ namespace PgEntityProvider
     {
         public static readonly PgProviderFactory Instance = new PgProviderFactory();
 
+        private static readonly Lazy<Assembly> Schemas = new Lazy<Assembly>(
+            () => Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EntityFramework.dll")));
+
         static PgProviderFactory()
         {
             // Mono's System.Data.Entity lacks the schema files (System.Data.Resources.*.xsd) that it
             // checks metadata with; EntityFramework.dll of the EF 6.4.4 package holds the same
             // names. The factory loads before any metadata is read, so the hook is in time.
             AppDomain.CurrentDomain.ResourceResolve += (sender, args) =>
-                args.Name.StartsWith("System.Data.Resources.")
-                    ? Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EntityFramework.dll"))
-                    : null;
+                args.Name.StartsWith("System.Data.Resources.") ? Schemas.Value : null;
         }
 
         public override DbConnection CreateConnection()
