@@ -12,11 +12,11 @@ namespace NoPoco
             {
                 // Only customers with a non-null, non-empty Company are listed; all of them are
                 // returned, not a limited count.
-                var top5Customers = from c in entities.Customers
-                                    where !string.IsNullOrEmpty(c.Company)
-                                    select c;
+                var customersWithCompany = from c in entities.Customers
+                                           where !string.IsNullOrEmpty(c.Company)
+                                           select c;
 
-                foreach(var c in top5Customers)
+                foreach(var c in customersWithCompany)
                 {
                     Console.WriteLine("Company : {0} City : {1}",c.Company,c.City);
                     // Each customer's invoices come from a separate lazy query, one extra round
