@@ -10,7 +10,7 @@ using Xunit;
 namespace Chinook.Tests
 {
     // One class, so that xunit runs these tests one after another on the shared database.
-    public class JobTests
+    public class ReportAndSaveTests
     {
         // The report of db/chinook.sql's rows: customers 3 and 4 (null and empty Company) are left
         // out, and customer 5 has no invoice.
